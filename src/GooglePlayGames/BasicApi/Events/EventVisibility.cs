@@ -1,0 +1,12 @@
+namespace GooglePlayGames.BasicApi.Events
+{
+   
+    public enum EventVisibility
+    {
+        /// <summary>
+        /// Values start at 1, so the default value 0 is neither Hidden nor Revealed.
+        /// </summary>
+        Hidden = 1,
+        Revealed = 2
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using System.Runtime.InteropServices;
+
+
+
+/// <summary>
+/// Static wrappers for native routines linked into the iOS player; each call is skipped in the
+/// macOS editor.
+/// </summary>
+public class MyPlugin
+{
+
+	
+	// Importing methods from Objective C - Using Objective C Bridge code - the below lines demonstrate how
+	// to call Objective C code from Unity using the new Objective C Bridging code.
+	[DllImport ("__Internal")]
+	private static extern void _PostTweet();
+	[DllImport ("__Internal")]
+	private static extern void _PostToFBWall();
+	[DllImport ("__Internal")]
+	private static extern void _SendFeedback();
+	[DllImport ("__Internal")] 
+	private static extern void _PlayVideo();
+
+
+
+	public static void PostTweet()
+	{
+		Debug.Log("In Post to FB Method............");
+		// "__Internal" symbols exist only in the built player binary, so calling them in the macOS
+		// editor would fail to resolve. Other platforms still make the call.
+		if (Application.platform != RuntimePlatform.OSXEditor)
+		{
+
+			_PostTweet();
+		}
+	}
+
+	public static void PostToFBWall()
+	{
+		Debug.Log("In PostTweet Method............");
+		if (Application.platform != RuntimePlatform.OSXEditor)
+		{
+			
+			_PostToFBWall();
+		}
+	}
+
+	public static void SendFeedback()
+	{
+		Debug.Log("In SendFeedback Method............");
+		if (Application.platform != RuntimePlatform.OSXEditor)
+		{
+			
+			_SendFeedback();
+		}
+	}
+	public static void PlayVideo()
+	{
+		Debug.Log("In PlayVideo Method............");
+		if (Application.platform != RuntimePlatform.OSXEditor)
+		{
+			
+			_PlayVideo();
+		}
+	}
+
+}
