@@ -1,9 +1,6 @@
 using UnityEngine;
 
 
-public delegate void PopupEventsHandler(); 
-
-
 /// <summary>
 /// Button handlers raise static events and then destroy the dialog. Because the events are static,
 /// subscribers outlive each popup and must unsubscribe themselves.
