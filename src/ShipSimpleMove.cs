@@ -39,9 +39,7 @@ public class ShipSimpleMove : MonoBehaviour
 			stopPoint.SetActive(true);
 			stopPoint.transform.position = pointA.position;
 			policeBoat.SetActive(true);
-			// Start and end are both pointB, so moveObj is set to pointB every frame for about 3
-			// seconds.
-			yield return StartCoroutine(MoveObject(moveObj, pointB.position, pointB.position, 3.0f));
+			yield return StartCoroutine(MoveObject(moveObj, pointA.position, pointB.position, 3.0f));
 		} 
 		else 
 		{

@@ -101,15 +101,14 @@ public class objectPooler : MonoBehaviour {
 			{
 				return bullets[i];
 			}
+		}
 
-			if(willGrow) // if no object available and can create new
-			{
-				GameObject obj = (GameObject)Instantiate(poolingFish); 
-				bullets.Add(obj);
-				return obj;
-				
-			}
-			return null;
+		if(willGrow) // if no object available and can create new
+		{
+			GameObject obj = (GameObject)Instantiate(poolingFish); 
+			bullets.Add(obj);
+			return obj;
+			
 		}
 		return null;
 	}
@@ -132,8 +131,7 @@ public class objectPooler : MonoBehaviour {
 public GameObject getPooledObjectsFish(int indexNum)
 	{
 	
-		// Every call instantiates a new fish; none comes from the fishes list.
-		return (GameObject)Instantiate(poolingFish);
+		return fishes [indexNum];
 	}
 
 public GameObject getPooledObjectsLetters(int indexNum)
