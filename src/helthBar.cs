@@ -328,12 +328,12 @@ public class helthBar : MonoBehaviour
     }
 
     /// <summary>
-    /// Reloads the scene that is loaded now.
+    /// Loads the scene after the one that is loaded now.
     /// </summary>
     public void loadNextLevel()
     {
         levelCompleteBord.SetActive(false);
-        Application.LoadLevel(Application.loadedLevel);
+        Application.LoadLevel(Application.loadedLevel + 1);
     }
 
     public void ReloadCurrentLevel()

@@ -8,10 +8,11 @@ public class startAppAdsShow : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Can be wired to a button; its body is empty.
+	/// Can be wired to a button; it shows an ad through AdsManager.
 	/// </summary>
 	public void showAdsClick()
 	{
+		AdsManager.Instance.ShowUnityAds();
 	}
 	// Update is called once per frame
 	void Update () {
