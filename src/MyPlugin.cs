@@ -26,7 +26,7 @@ public class MyPlugin
 
 	public static void PostTweet()
 	{
-		Debug.Log("In Post to FB Method............");
+		Debug.Log("In PostTweet Method............");
 		// "__Internal" symbols exist only in the built player binary, so calling them in the macOS
 		// editor would fail to resolve. Other platforms still make the call.
 		if (Application.platform != RuntimePlatform.OSXEditor)
@@ -38,7 +38,7 @@ public class MyPlugin
 
 	public static void PostToFBWall()
 	{
-		Debug.Log("In PostTweet Method............");
+		Debug.Log("In Post to FB Method............");
 		if (Application.platform != RuntimePlatform.OSXEditor)
 		{
 			
