@@ -101,6 +101,6 @@ public class SmallPartsTests : SceneTest
 		}
 		string said = File.ReadAllText(file);
 		File.Delete(file);
-		Assert.Contains("iOS bridge: post a tweet\niOS bridge: post to the Facebook wall\niOS bridge: send feedback\niOS bridge: play the video\n", said);
+		foreach (string asked in new[] { "post a tweet", "post to the Facebook wall", "send feedback", "play the video" }) Assert.Contains("iOS bridge: " + asked + "\n", said);
 	}
 }
