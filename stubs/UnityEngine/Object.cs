@@ -27,10 +27,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			GameObject copy = ((GameObject)original).Clone(null);
-			copy.name = original.name + "(Clone)";
-			GameObject.Switch(copy.Tree(), true);
-			return copy;
+			Transform t = ((GameObject)original).transform;
+			return Instantiate(original, t.position, t.rotation);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
