@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 
 
 /// <summary>
-/// Static wrappers for native routines linked into the iOS player; each call is skipped in the
-/// macOS editor.
+/// Static wrappers for native routines linked into the iOS player; each call is skipped on every
+/// other platform.
 /// </summary>
 public class MyPlugin
 {
@@ -27,9 +27,9 @@ public class MyPlugin
 	public static void PostTweet()
 	{
 		Debug.Log("In PostTweet Method............");
-		// "__Internal" symbols exist only in the built player binary, so calling them in the macOS
-		// editor would fail to resolve. Other platforms still make the call.
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		// "__Internal" symbols exist only in the built iOS player binary, so calling them in an
+		// editor or on another platform would fail to resolve; only the iOS player makes the call.
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 
 			_PostTweet();
@@ -39,7 +39,7 @@ public class MyPlugin
 	public static void PostToFBWall()
 	{
 		Debug.Log("In Post to FB Method............");
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			
 			_PostToFBWall();
@@ -49,7 +49,7 @@ public class MyPlugin
 	public static void SendFeedback()
 	{
 		Debug.Log("In SendFeedback Method............");
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			
 			_SendFeedback();
@@ -58,7 +58,7 @@ public class MyPlugin
 	public static void PlayVideo()
 	{
 		Debug.Log("In PlayVideo Method............");
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			
 			_PlayVideo();

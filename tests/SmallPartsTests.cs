@@ -86,9 +86,10 @@ public class SmallPartsTests : SceneTest
 	[DllImport("libc.so.6")] static extern int dup(int fd);
 	[DllImport("libc.so.6")] static extern int dup2(int fd, int fd2);
 
-	[Fact]
-	public void ShareFeedbackAndVideoReachTheNativeBridge()
+	/// <summary>What the four wrappers print, the native bridge's lines among them, on that player.</summary>
+	static string CallThePluginOn(RuntimePlatform platform)
 	{
+		Application.platform = platform;
 		string file = Path.GetTempFileName();
 		int stdout = dup(1);
 		using (FileStream output = new FileStream(file, FileMode.Create)) {
@@ -101,6 +102,14 @@ public class SmallPartsTests : SceneTest
 		}
 		string said = File.ReadAllText(file);
 		File.Delete(file);
+		return said;
+	}
+
+	[Fact]
+	public void ShareFeedbackAndVideoReachTheNativeBridgeOnIOSOnly()
+	{
+		string said = CallThePluginOn(RuntimePlatform.IPhonePlayer);
 		foreach (string asked in new[] { "post a tweet", "post to the Facebook wall", "send feedback", "play the video" }) Assert.Contains("iOS bridge: " + asked + "\n", said);
+		Assert.DoesNotContain("iOS bridge", CallThePluginOn(RuntimePlatform.Android));
 	}
 }

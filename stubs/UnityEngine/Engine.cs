@@ -1,6 +1,6 @@
-// Stand-in for Unity's engine services: PlayerPrefs (kept in memory), Application (records the
-// scene asked for and Quit), Debug (prints), Resources (sprites read from Resources/ beside the
-// outputs), Screen and Input (set by the host), and RequireComponent.
+// Stand-in for Unity's engine services: PlayerPrefs (kept in memory), Application (the player,
+// set by the host; records the scene asked for and Quit), Debug (prints), Resources (sprites read
+// from Resources/ beside the outputs), Screen and Input (set by the host), and RequireComponent.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,11 +27,12 @@ namespace UnityEngine
 		public static void Save() { }
 	}
 
-	public enum RuntimePlatform { OSXEditor, LinuxPlayer }
+	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public static class Application
 	{
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		/// <summary>The player the scripts run in, set by the host.</summary>
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		/// <summary>The scene now loaded, set by the host.</summary>
 		public static int loadedLevel;
 		/// <summary>The scene last asked for, by build index or by name.</summary>

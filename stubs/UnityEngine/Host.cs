@@ -83,8 +83,8 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
-		/// <summary>Starts afresh: an empty scene, no PlayerPrefs, timeScale 1, a 800 x 600 screen and
-		/// the mouse at its corner.</summary>
+		/// <summary>Starts afresh: an empty scene, no PlayerPrefs, timeScale 1, a 800 x 600 screen, the
+		/// mouse at its corner and a Linux player.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject g in GameObject.scene.Where(g => g.transform.parent is null).ToList()) Object.DestroyNow(g);
@@ -97,6 +97,7 @@ namespace UnityEngine
 			Screen.height = 600;
 			Input.mousePosition = Vector3.zero;
 			AudioListener.volume = 1f;
+			Application.platform = RuntimePlatform.LinuxPlayer;
 			Application.loadedLevel = 0;
 			Application.levelAsked = null;
 			Application.quit = false;
