@@ -110,6 +110,6 @@ public class SmallPartsTests : SceneTest
 	{
 		string said = CallThePluginOn(RuntimePlatform.IPhonePlayer);
 		foreach (string asked in new[] { "post a tweet", "post to the Facebook wall", "send feedback", "play the video" }) Assert.Contains("iOS bridge: " + asked + "\n", said);
-		Assert.DoesNotContain("iOS bridge", CallThePluginOn(RuntimePlatform.Android));
+		Assert.DoesNotContain("iOS bridge", CallThePluginOn(RuntimePlatform.LinuxPlayer));
 	}
 }

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static void Save() { }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer }
 
 	public static class Application
 	{
