@@ -18,14 +18,14 @@ public class TrigToCreatPoolObject : MonoBehaviour
 	void Fire()
 	{
 		// Returns without doing anything when the pool has no object to give.
-		GameObject gameObject = objectPooler.current.getPooledObjects();
+		GameObject pooledObject = objectPooler.current.getPooledObjects();
 		
-		if (gameObject == null) {
+		if (pooledObject == null) {
 			
 			return;
 		}
-		gameObject.transform.position = transform.position;
-		gameObject.transform.rotation = transform.rotation;
+		pooledObject.transform.position = transform.position;
+		pooledObject.transform.rotation = transform.rotation;
 	}
 	 
 
@@ -39,27 +39,27 @@ public class TrigToCreatPoolObject : MonoBehaviour
 	void OnTriggerEnter(Collider c)
 
 	{
-			GameObject gameObject = objectPooler.current.getPooledObjectsPathL(indexNum);
-			GameObject gameObject2 = objectPooler.current.getPooledObjectsPathR(indexNum);
-		GameObject gameObject3 = objectPooler.current.getPooledObjectsFish(indexNum);
-		GameObject gameObject5 = objectPooler.current.getPooledObjectsLetters(letterNum);
-		gameObject.transform.position = pathL.transform.position;
-		gameObject2.transform.position = pathR.transform.position;
-		gameObject3.transform.position = fish.transform.position;
-		gameObject5.transform.position = latter.transform.position;	
+			GameObject pooledPathL = objectPooler.current.getPooledObjectsPathL(indexNum);
+			GameObject pooledPathR = objectPooler.current.getPooledObjectsPathR(indexNum);
+		GameObject pooledFish = objectPooler.current.getPooledObjectsFish(indexNum);
+		GameObject pooledLetter = objectPooler.current.getPooledObjectsLetters(letterNum);
+		pooledPathL.transform.position = pathL.transform.position;
+		pooledPathR.transform.position = pathR.transform.position;
+		pooledFish.transform.position = fish.transform.position;
+		pooledLetter.transform.position = latter.transform.position;	
 
 		// Letters 10 to 17 are turned to y 174 and 18 to 26 to y 0. Other letters keep their
 		// pooled rotation.
 		if (letterNum >= 10 && letterNum < 18) {
-			Vector3 eulerAngles = gameObject5.transform.rotation.eulerAngles;
+			Vector3 eulerAngles = pooledLetter.transform.rotation.eulerAngles;
 			eulerAngles  = new Vector3(eulerAngles.x, 174,  eulerAngles.z );
 
-			gameObject5.transform.rotation = Quaternion.Euler(eulerAngles);
+			pooledLetter.transform.rotation = Quaternion.Euler(eulerAngles);
 		}else if (letterNum >= 18 &&  letterNum <= 26){
-			Vector3 eulerAngles = gameObject5.transform.rotation.eulerAngles;
+			Vector3 eulerAngles = pooledLetter.transform.rotation.eulerAngles;
 			eulerAngles  = new Vector3(eulerAngles.x, 0,  eulerAngles.z );
 			
-			gameObject5.transform.rotation = Quaternion.Euler(eulerAngles);
+			pooledLetter.transform.rotation = Quaternion.Euler(eulerAngles);
 		}
 	}	 
 	 
