@@ -107,9 +107,9 @@ public class collideToBox : MonoBehaviour
 					canvasg.interactable =false;
 
 					int callNum = 0;
-					foreach ( GameObject trans in objary)
+					foreach ( GameObject obj in objary)
 					{
-					GameObject t =	Instantiate( trans ) as GameObject ;
+					GameObject t =	Instantiate( obj ) as GameObject ;
 					Vector3 positionObj = locationLetter.transform.position;
 
 						// The tenth object (index 9) is lifted 2 units above the letter spot. All
