@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plugin's types that the leftover files in src/GooglePlayGames
-// name; no job calls them, so they are empty.
+// name; no script calls them, so they are empty.
 namespace GooglePlayGames.Native.PInvoke
 {
 	public class PlatformConfiguration { }
