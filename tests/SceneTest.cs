@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts afresh and makes the objects that the scripts it tests look up, as a scene would hold them.
+/// Each test starts afresh and makes the objects that its scripts look up, as a scene would hold them.
 /// </summary>
 public abstract class SceneTest
 {
